@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class destroy : MonoBehaviour
+{
+    void Start()
+    {
+        Destroy(gameObject, 0.5f);
+    }
+}

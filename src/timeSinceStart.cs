@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class timeSinceStart : MonoBehaviour {
+	public static float SinceTime;
+	
+	void LateUpdate()
+	{
+		SinceTime = Time.time;
+		}
+}
