@@ -212,6 +212,7 @@ public class mainMenu : MonoBehaviour {
 		if (GUI.Button(new Rect(w / 1.8f, h / 1.4f, w / 2.6f, h / 5), "",exitStyle))
 		{
 			player.playSound("button");
+			Application.Quit();
 			
 		}
 		
