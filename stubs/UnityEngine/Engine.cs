@@ -33,6 +33,7 @@ namespace UnityEngine
 
 		//an empty world: no scenes, objects, prefs or time, and random numbers that repeat
 		public static void Reset () {
+			foreach (GameObject o in objects) Object.Destroy (o);
 			objects.Clear (); fresh.Clear (); delayed.Clear (); scenes.Clear (); routines.Clear (); pressed.Clear ();
 			PlayerPrefs.ints.Clear (); PlayerPrefs.floats.Clear (); PlayerPrefs.strings.Clear ();
 			Time.time = 0; Time.timeScale = 1; AudioListener.volume = 1;

@@ -55,6 +55,8 @@ namespace UnityEngine
 
 		internal static void Begin (Vector2? point) {
 			drawn = new List<GUIItem> ();
+			offset = Vector2.zero;
+			window = null;
 			click = point;
 			clickWindow = null;
 			foreach (KeyValuePair<Rect, WindowFunction> w in windows)

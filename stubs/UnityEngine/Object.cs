@@ -22,10 +22,10 @@ namespace UnityEngine
 			if (!obj) return;
 			obj.destroyed = true;
 			GameObject g = obj as GameObject;
-			if (g == null) return;
+			if ((object)g == null) return;
 			foreach (Component c in g.components) c.destroyed = true;
 			foreach (GameObject child in Engine.objects.ToArray ())
-				if (child.transform.parent == g.transform) Destroy (child);
+				if ((object)child.transform.parent == g.transform) Destroy (child);
 		}
 
 		public static void Destroy (Object obj, float t) { Engine.delayed.Add (new KeyValuePair<Object, float> (obj, Time.time + t)); }
@@ -55,8 +55,8 @@ namespace UnityEngine
 			List<Component> found = new List<Component> ();
 			foreach (GameObject o in Engine.objects) {
 				Transform t = o.transform;
-				while (t != null && t != transform) t = t.parent;
-				if (t != null && o.live) found.AddRange (o.components.FindAll (c => c.live && type.IsInstanceOfType (c)));
+				while ((object)t != null && (object)t != transform) t = t.parent;
+				if ((object)t != null && o.live) found.AddRange (o.components.FindAll (c => c.live && type.IsInstanceOfType (c)));
 			}
 			return found.ToArray ();
 		}
