@@ -56,6 +56,7 @@ namespace UnityEngine
 		internal static void Begin (Vector2? point) {
 			drawn = new List<GUIItem> ();
 			offset = Vector2.zero;
+			scrolls.Clear ();
 			window = null;
 			click = point;
 			clickWindow = null;
