@@ -182,7 +182,7 @@ public class GamePlayTests {
 
 		Engine.Load ("missions");
 		Play.Frame ();
-		string[] ticks = Engine.Drawn.Where (d => d.kind == "Texture").Skip (1).Select (d => d.text).ToArray ();
+		string[] ticks = Play.MissionTicks ();
 		Assert.Equal (new string[] { "done", "notDone", "done", "done", "done", "notDone", "notDone" }, ticks.Take (7));
 	}
 }

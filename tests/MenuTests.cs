@@ -118,7 +118,7 @@ public class MenuTests {
 		Play.Tap ("Missions");
 		Play.Frame ();
 		Assert.Equal ("missions", Application.loadedLevelName);
-		string[] ticks = Engine.Drawn.Where (d => d.kind == "Texture").Skip (1).Select (d => d.text).ToArray ();
+		string[] ticks = Play.MissionTicks ();
 		Assert.Equal (16, ticks.Length);
 		Assert.Equal ("done", ticks[3]);
 		Assert.Equal (15, ticks.Count (t => t == "notDone"));

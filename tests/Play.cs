@@ -35,6 +35,9 @@ static class Play {
 
 	public static bool Shows (string text) { return Engine.Drawn.Any (d => d.text == text); }
 
+	//the missions list's tick textures, in order, after its background
+	public static string[] MissionTicks () { return Engine.Drawn.Where (d => d.kind == "Texture").Skip (1).Select (d => d.text).ToArray (); }
+
 	//what was printed since the last call
 	public static string Output () {
 		string s = output.ToString ();

@@ -96,9 +96,11 @@ namespace UnityEngine
 			components.Add (c);
 			if (!(c is MonoBehaviour)) return c;
 			//public styles and arrays start as Unity's serializer gives them
-			foreach (FieldInfo f in type.GetFields (BindingFlags.Public | BindingFlags.Instance))
-				if (f.GetValue (c) == null && f.FieldType == typeof (GUIStyle)) f.SetValue (c, new GUIStyle ());
-				else if (f.GetValue (c) == null && f.FieldType.IsArray) f.SetValue (c, Array.CreateInstance (f.FieldType.GetElementType (), 0));
+			foreach (FieldInfo f in type.GetFields (BindingFlags.Public | BindingFlags.Instance)) {
+				if (f.GetValue (c) != null) continue;
+				if (f.FieldType == typeof (GUIStyle)) f.SetValue (c, new GUIStyle ());
+				else if (f.FieldType.IsArray) f.SetValue (c, Array.CreateInstance (f.FieldType.GetElementType (), 0));
+			}
 			Engine.fresh.Add ((MonoBehaviour)c);
 			return c;
 		}
