@@ -162,6 +162,14 @@ public class GamePlayTests {
 		Play.Click (360, 1090);
 		Play.Frame ();
 		Assert.Equal (0, Application.loadedLevel);
+
+		start ();
+		fall ();
+		Play.Wait (10);
+		float xp = PlayerPrefs.GetFloat ("xpPoints");
+		Play.Key (KeyCode.Escape);
+		Assert.Equal (0, Application.loadedLevel);
+		Assert.Equal (xp, PlayerPrefs.GetFloat ("xpPoints"));
 	}
 
 	[Fact]

@@ -125,6 +125,7 @@ public class MenuTests {
 		Assert.Equal (16, Engine.Drawn.Count (d => d.kind == "Box"));
 		Assert.True (Play.Shows ("Run 500 Meters"));
 		Play.Key (KeyCode.Escape);
+		Assert.Equal (1, PlayerPrefs.GetInt ("menuN"));
 		inMenuAfterFrame ();
 	}
 

@@ -1,7 +1,8 @@
 // Stand-in for Unity's player loop: it is not Unity. Engine is the stand-in's own face for the host
 // and the tests: they register the scenes, load one, step the frames, press keys, tap the screen and
 // read what the GUI drew. A frame runs as Unity's does, plainly: Awake and Start for new behaviours,
-// Update, coroutines, LateUpdate, OnGUI, delayed destroys, then a pending level load.
+// Update, coroutines, LateUpdate, OnGUI for the layout and then for the repaint, delayed destroys,
+// then a pending level load.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -82,7 +83,9 @@ namespace UnityEngine
 				if (!r.Key.live || (www == null || www.isDone) && !r.Value.MoveNext ()) routines.Remove (r);
 			}
 			Each ("LateUpdate");
-			GUI.Begin (click);
+			GUI.Begin (null, EventType.Layout);
+			Each ("OnGUI");
+			GUI.Begin (click, EventType.Repaint);
 			Each ("OnGUI");
 			foreach (KeyValuePair<Object, float> d in delayed.ToArray ())
 				if (d.Value <= Time.time) { Object.Destroy (d.Key); delayed.Remove (d); }

@@ -1,7 +1,7 @@
 // Stand-in for Unity's immediate mode GUI: it is not Unity and draws nothing. Each control is recorded
-// for the frame with its screen rect and its text or texture name; a tap given for the frame makes the
-// first button under it return true, once. A tap inside a window drawn in the frame before goes only
-// to that window's buttons, as windows lie above the other controls.
+// for the frame's repaint with its screen rect and its text or texture name; a tap given for the frame
+// makes the first button under it return true, once, in the repaint. A tap inside a window drawn in
+// the frame's layout goes only to that window's buttons, as windows lie above the other controls.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -36,6 +36,14 @@ namespace UnityEngine
 
 	public enum TextAnchor { MiddleLeft, MiddleCenter }
 	public enum FontStyle { Normal, Bold }
+	public enum EventType { Layout, Repaint }
+
+	//the GUI event that OnGUI is called for: a frame lays out, then repaints
+	public class Event
+	{
+		public static Event current = new Event ();
+		public EventType type;
+	}
 
 	public static class GUI
 	{
@@ -53,7 +61,8 @@ namespace UnityEngine
 
 		internal static void Reset () { defaultSkin = current = new GUISkin (); drawn.Clear (); windows.Clear (); }
 
-		internal static void Begin (Vector2? point) {
+		internal static void Begin (Vector2? point, EventType type) {
+			Event.current.type = type;
 			drawn = new List<GUIItem> ();
 			offset = Vector2.zero;
 			scrolls.Clear ();

@@ -292,7 +292,7 @@ public class achievementsScene : MonoBehaviour {
 		GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),back);
 		
 		
-		if (Input.GetKeyUp (KeyCode.Escape)) {
+		if (Input.GetKeyUp (KeyCode.Escape) && Event.current.type == EventType.Repaint) {
 
 				int n = PlayerPrefs.GetInt ("menuN");
 

@@ -95,7 +95,9 @@ public class changeTiles : MonoBehaviour {
 		if (Input.GetKeyUp (KeyCode.Escape)) {
 			if(isDead){
 				Time.timeScale = 1.0f;
-				PlayerPrefs.SetFloat("xpPoints", 0);
+				if(PlayerPrefs.GetFloat("xpPoints") >= 100){
+					PlayerPrefs.SetFloat("xpPoints", 0);
+				}
 				Application.LoadLevel(0);
 			}else{
 				if(isPause){
