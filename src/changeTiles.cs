@@ -76,8 +76,7 @@ public class changeTiles : MonoBehaviour {
 
 	private void serveInterstitial(){
 
-		WHandlerImpl interAdsHandler = new WHandlerImpl();
-		WPresage.AdToServe("interstitial", (WPresage.IADHandler)interAdsHandler );
+		WPresage.AdToServe("interstitial", new WHandlerImpl());
 		AdMediator.showInterstitial();
 
 	}
@@ -240,7 +239,7 @@ public class changeTiles : MonoBehaviour {
 
 		xOffset = Mathf.Lerp(xOffset, Screen.width/2 - 160, Time.deltaTime * 5);
 		
-		windowRect = new Rect (0, 0, (float)Screen.width, (float)Screen.height);
+		windowRect = new Rect (0, 0, Screen.width, Screen.height);
 		
 		if(showWindow){
 			windowRect = GUI.Window(0, windowRect, ratePop, string.Empty, rateStyle); 
@@ -342,7 +341,7 @@ public class changeTiles : MonoBehaviour {
 		
 		GUI.skin.button.fontSize = 34;
 		
-		GUI.Label(new Rect(0, (Screen.height/2)-30, w/1f, 120), "Congrats on leveling up! Enjoying Temple Home Run? Give us a rating and let us know!");
+		GUI.Label(new Rect(0, (Screen.height/2)-30, w, 120), "Congrats on leveling up! Enjoying Temple Home Run? Give us a rating and let us know!");
 
         
 		

@@ -80,11 +80,8 @@ public class diamond : MonoBehaviour
         //Get gems timer
         if (isEarning)
         {
-            float t = Time.time * 1f;
-            float t1 = t;
-            float t2 = t;
-            t1 = t1 % 6;
-            t2 = t2 % 15;
+            float t1 = Time.time % 6;
+            float t2 = Time.time % 15;
 
             if (t1 >= 4)
             {
@@ -136,7 +133,7 @@ public class diamond : MonoBehaviour
         {
             isReset = false;
             print("Reset");
-            currentValue = 1; //set current value back to 1 because its save me timer over
+            currentValue = startValue; //set current value back to 1 because its save me timer over
             totalGems = PlayerPrefs.GetInt("tGems"); //update current gems
             currentProgress = totalProgress; //reset progress bar
             GameObject.Find("TheRunner").GetComponent<csTempleRun>().saveMeFalse = true; //set save me state of hut to false
@@ -243,7 +240,7 @@ public class diamond : MonoBehaviour
             offersWindow = new Rect(0, 0, Screen.width, Screen.height);
             offersWindow = GUI.Window(0, offersWindow, showOfferWindow, "", rateStyle);
         }
-        else if (!showOffer)
+        else
         {
             offersY = Mathf.Lerp(offersY, -300, Time.deltaTime * 5);
             offersWindow = new Rect(0, 0, Screen.width, Screen.height);
@@ -259,7 +256,7 @@ public class diamond : MonoBehaviour
         float h = offersWindow.height;
         GUI.skin.button.fontSize = 34;
 
-        GUI.Label(new Rect(0, (Screen.height / 2) - 30, w / 1, 120), "Not Enough Gems. Watch a video and get a free gem ?");
+        GUI.Label(new Rect(0, (Screen.height / 2) - 30, w, 120), "Not Enough Gems. Watch a video and get a free gem ?");
 
 
         GUI.skin.button.fontSize = 22;

@@ -87,7 +87,7 @@ public class mainMenu : MonoBehaviour {
 
 		if (Input.GetKeyUp(KeyCode.Escape))
 		{
-			showWindow = showWindow ? false : true;
+			showWindow = !showWindow;
 		}
 	}
 
@@ -110,8 +110,7 @@ public class mainMenu : MonoBehaviour {
 		//more game button
 		if( GUI.Button(new Rect(screenWidth / 4.64f , screenHeight / 1.25f ,screenWidth / 3.14f , screenHeight / 11.87f  ),"" , emptyStyle) )
 		{
-			WHandlerImpl t = new WHandlerImpl();
-			WPresage.AdToServe("interstitial", t);
+			WPresage.AdToServe("interstitial", new WHandlerImpl());
 			AdMediator.showInterstitial();
 
 
@@ -131,8 +130,7 @@ public class mainMenu : MonoBehaviour {
 			else 
 			{
 				Debug.Log("Adcolony video not available");
-				WHandlerImpl t = new WHandlerImpl();
-				WPresage.AdToServe("interstitial", t);
+				WPresage.AdToServe("interstitial", new WHandlerImpl());
 				AdMediator.showInterstitial();
 			}
 		}
@@ -167,7 +165,7 @@ public class mainMenu : MonoBehaviour {
 			windowRect = GUI.Window(0, windowRect, exitPop, "");
 		}
 		
-		else if (!showWindow)
+		else
 		{
 			xOffset = Mathf.Lerp(xOffset, -300, Time.deltaTime * 5);
 			windowRect = new Rect(xOffset, 100f, 320, 250);
@@ -193,8 +191,7 @@ public class mainMenu : MonoBehaviour {
 		//MORE GAME
 		if (GUI.Button(new Rect(w / 25, h / 15, w / 1.09f, h / 2), "",moreStyle))
 		{
-			WHandlerImpl t = new WHandlerImpl();
-			WPresage.AdToServe("interstitial", t);
+			WPresage.AdToServe("interstitial", new WHandlerImpl());
 			AdMediator.showInterstitial();
 
 			player.playSound("button");

@@ -48,7 +48,6 @@ namespace UnityEngine
 		public AudioSource audio { get { return gameObject.audio; } }
 		public Light light { get { return GetComponent<Light> (); } }
 		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T> (); }
-		public Component GetComponent (Type type) { return gameObject.GetComponent (type); }
 
 		//over this object and its descendants
 		public Component[] GetComponentsInChildren (Type type) {

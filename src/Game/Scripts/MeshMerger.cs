@@ -10,8 +10,7 @@ public class MeshMerger : MonoBehaviour
 		{
 		
 				if (meshFilters.Length == 0) { 
-						Component[] filters ;
-						filters = GetComponentsInChildren (typeof(MeshFilter));
+						Component[] filters = GetComponentsInChildren (typeof(MeshFilter));
 						meshFilters = new MeshFilter[filters.Length];
 						int i = 0;
 			foreach (Component filter in filters) {
@@ -71,7 +70,7 @@ public class MeshMerger : MonoBehaviour
 			
 						bonesCount++;
 			
-						MeshRenderer oldRender = meshFilter.gameObject.GetComponent (typeof(MeshRenderer)) as MeshRenderer;
+						MeshRenderer oldRender = meshFilter.gameObject.GetComponent<MeshRenderer> ();
 						if (oldRender)
 								oldRender.enabled = false;
 				}
@@ -85,7 +84,7 @@ public class MeshMerger : MonoBehaviour
 				newMesh.triangles = indiceArray;
 				newMesh.bindposes = bindPoseArray;
 		
-				SkinnedMeshRenderer newRenderer = gameObject.AddComponent (typeof(SkinnedMeshRenderer)) as SkinnedMeshRenderer;
+				SkinnedMeshRenderer newRenderer = gameObject.AddComponent<SkinnedMeshRenderer> ();
 				newRenderer.sharedMesh = newMesh;
 				newRenderer.bones = bonesArray;
 				

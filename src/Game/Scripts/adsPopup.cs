@@ -24,7 +24,7 @@ public class adsPopup : MonoBehaviour {
 	
 	public GUIStyle exitStyle;
 	
-	Rect wr;
+	Rect windowRect;
 	
 	int disableID;
 	
@@ -34,7 +34,7 @@ public class adsPopup : MonoBehaviour {
 	{
 		
 		if (audioPlayer == null)
-			audioPlayer = GameObject.Find ("AudioPlayer").GetComponent (typeof(AudioPlayer)) as AudioPlayer;
+			audioPlayer = GameObject.Find ("AudioPlayer").GetComponent<AudioPlayer> ();
 
 		if (PlayerPrefs.HasKey("adID")==false)
 			PlayerPrefs.SetInt("adID", 0);
@@ -124,19 +124,18 @@ public class adsPopup : MonoBehaviour {
 		
 		
 		
-		Rect wr2 = new Rect (
+		windowRect = new Rect (
                 Screen.width / 2 - Screen.width / 1.5f / 2, //x
                 Screen.height / 2 - Screen.height / 1.5f / 2, //y
                 Screen.width / 1.5f, //width
                 Screen.height / 1.5f //height
       );
       
-      wr = wr2;
       GUI.skin = skin;
       
 		if (imgDone) {
-			wr2 = GUI.Window (0,
-             wr2, //rect
+			GUI.Window (0,
+             windowRect, //rect
              dataWindow, //window method
              string.Empty //Title
       );
@@ -151,10 +150,10 @@ public class adsPopup : MonoBehaviour {
 		
 		GUI.DrawTexture (new Rect (0,
                 0,
-                wr.width,
-                wr.height), image);
+                windowRect.width,
+                windowRect.height), image);
                 
-     if (GUI.Button (new Rect (wr.width-40,//x
+     if (GUI.Button (new Rect (windowRect.width-40,//x
                 0,//y
                 40,//width
                 40),//height
@@ -169,8 +168,8 @@ public class adsPopup : MonoBehaviour {
 		
 		if (GUI.Button (new Rect (0,//x
                 0,//y
-                wr.width,//width
-                wr.height),//height
+                windowRect.width,//width
+                windowRect.height),//height
                 string.Empty)) {
 			audioPlayer.playSound("button");
 			adStatus = false;
