@@ -33,7 +33,7 @@ public class changeTiles : MonoBehaviour {
 	
 	private csTempleRun manager;
 	
-	private int CurrentObjects = 1;
+	private objects CurrentObjects = objects.grass;
 	
 	private enum objects { grass = 1, snow = 2, mud = 3 };
 	
@@ -65,7 +65,7 @@ public class changeTiles : MonoBehaviour {
 		changeTime = objectsTime;
 		currentTime = 0.0f;
 		
-		CurrentObjects = Random.Range(1, 3);
+		CurrentObjects = (objects)Random.Range(1, 3);
 		
 		PlayerPrefs.SetInt("actual_xp_level" , PlayerPrefs.GetInt("xpLevel"));
 
@@ -129,9 +129,9 @@ public class changeTiles : MonoBehaviour {
 			forceChange = false;
 			
 			
-			if(CurrentObjects == 1){
+			if(CurrentObjects == objects.grass){
 				currentTime = 0.0f;
-				CurrentObjects = 2;
+				CurrentObjects = objects.snow;
 				
 				//NON-BRIDGE ORDER
 				manager.m_ITile = SnowObjects[0];
@@ -162,9 +162,9 @@ public class changeTiles : MonoBehaviour {
 				manager.m_Ruin2 = SnowObjects[9];
 				manager.m_Column = SnowObjects[8];
 				
-			}else if(CurrentObjects == 2){
+			}else if(CurrentObjects == objects.snow){
 				currentTime = 0.0f;
-				CurrentObjects = 3;
+				CurrentObjects = objects.mud;
 				
 				//NON-BRIDGE ORDER
 				manager.m_ITile = MudObjects[0];
@@ -195,9 +195,9 @@ public class changeTiles : MonoBehaviour {
 				manager.m_Ruin2 = MudObjects[9];
 				manager.m_Column = MudObjects[8];
 				
-			}else if(CurrentObjects == 3){
+			}else if(CurrentObjects == objects.mud){
 				currentTime = 0.0f;
-				CurrentObjects = 1;
+				CurrentObjects = objects.grass;
 				
 				//NON-BRIDGE ORDER
 				manager.m_ITile = GrassObjects[0];
