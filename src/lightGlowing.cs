@@ -9,30 +9,30 @@ public class lightGlowing : MonoBehaviour
 	public float maxIntencity;
 	public float minIntencity;
 
-	bool go = true;
-	bool bc = false;
+	bool rising = true;
+	bool falling = false;
 
 	void LateUpdate () 
 	{
 		maxVal = maxIntencity;
 		minVal = minIntencity;
 		light.intensity = curVal;
-		if (go) 
+		if (rising) 
 		{
 			curVal = Mathf.Lerp (curVal, maxVal , Time.deltaTime * dumping);
 			if (curVal >= maxVal - 0.2f)
 			{
-				go = false;
-				bc = true;
+				rising = false;
+				falling = true;
 			}
 		}
-		if (bc) 
+		if (falling) 
 		{
 			curVal = Mathf.Lerp (curVal, minVal , Time.deltaTime * dumping);
 			if (curVal <= minVal + 0.2f) 
 			{
-				bc = false;
-				go = true;
+				falling = false;
+				rising = true;
 			}
 		}
 

@@ -11,8 +11,8 @@ public class achievements : MonoBehaviour {
 	public int n;
 	public bool renew= false;
 	
-	csTempleRun psc;
-	float tt;
+	csTempleRun runner;
+	float shownTime;
 	
 	string[] achStatus = new string[16];
 	string[] achName = new string[16];
@@ -20,7 +20,7 @@ public class achievements : MonoBehaviour {
 	
 	void Start ()
 	{
-		psc = GameObject.Find("TheRunner").GetComponent<csTempleRun>();
+		runner = GameObject.Find("TheRunner").GetComponent<csTempleRun>();
 		n=0;
 		
 		achName[n]= "First Time Play";
@@ -96,49 +96,49 @@ public class achievements : MonoBehaviour {
 	void  LateUpdate ()
 	{
 		if (Application.loadedLevel != 0) {
-				if(PlayerPrefs.GetString("ach1")=="false"&&psc.m_coinsCollected>=40)
+				if(PlayerPrefs.GetString("ach1")=="false"&&runner.m_coinsCollected>=40)
 					sendAch(1);
 				
-					if(PlayerPrefs.GetString("ach2")=="false"&&psc.m_distanceRun>=200)
+					if(PlayerPrefs.GetString("ach2")=="false"&&runner.m_distanceRun>=200)
 					sendAch(2);
 				
-				if(PlayerPrefs.GetString("ach3")=="false"&&psc.m_distanceRun*3>=500)
+				if(PlayerPrefs.GetString("ach3")=="false"&&runner.m_distanceRun*3>=500)
 				sendAch(3);
 				
-				if(PlayerPrefs.GetString("ach4")=="false"&&psc.jumping>=50)
+				if(PlayerPrefs.GetString("ach4")=="false"&&runner.jumping>=50)
 					sendAch(4);
 				
-				if(PlayerPrefs.GetString("ach5")=="false"&&psc.jumping>=200)
+				if(PlayerPrefs.GetString("ach5")=="false"&&runner.jumping>=200)
 					sendAch(5);
 
-			if(PlayerPrefs.GetString("ach6")=="false"&&psc.m_distanceRun>=400)
+			if(PlayerPrefs.GetString("ach6")=="false"&&runner.m_distanceRun>=400)
 				sendAch(6);
 			
-			 if(PlayerPrefs.GetString("ach7")=="false"&&psc.m_coinsCollected>=50)
+			 if(PlayerPrefs.GetString("ach7")=="false"&&runner.m_coinsCollected>=50)
 					sendAch(7);
 					
-			if(PlayerPrefs.GetString("ach8")=="false"&&psc.jumping>=500)
+			if(PlayerPrefs.GetString("ach8")=="false"&&runner.jumping>=500)
 				sendAch(8);
 			
-			if(PlayerPrefs.GetString("ach9")=="false"&&psc.sliding>=600)
+			if(PlayerPrefs.GetString("ach9")=="false"&&runner.sliding>=600)
 					sendAch(9);
 			
-			if(PlayerPrefs.GetString("ach10")=="false"&&psc.jumping>=1000)
+			if(PlayerPrefs.GetString("ach10")=="false"&&runner.jumping>=1000)
 				sendAch(10);
 			
 			if(PlayerPrefs.GetString("ach11")=="false"&&PlayerPrefs.GetInt("coins")>=100)
 					sendAch(11);
 			
-			if(PlayerPrefs.GetString("ach12")=="false"&&psc.m_distanceRun*3>=1000)
+			if(PlayerPrefs.GetString("ach12")=="false"&&runner.m_distanceRun*3>=1000)
 				sendAch(12);
 			
 			if(PlayerPrefs.GetString("ach13")=="false"&&PlayerPrefs.GetInt("hScore")>=25000)
 				sendAch(13);
 			
-			if(PlayerPrefs.GetString("ach14")=="false"&&psc.m_coinsCollected>=200)
+			if(PlayerPrefs.GetString("ach14")=="false"&&runner.m_coinsCollected>=200)
 				sendAch(14);
 			
-			if(PlayerPrefs.GetString("ach15")=="false"&&psc.m_distanceRun>=500)
+			if(PlayerPrefs.GetString("ach15")=="false"&&runner.m_distanceRun>=500)
 				sendAch(15);
 			
 		}
@@ -205,10 +205,10 @@ public class achievements : MonoBehaviour {
 	{
 		
 		
-		tt += Time.deltaTime;
+		shownTime += Time.deltaTime;
 		
-		if (tt >= 10) {
-				tt = 0;
+		if (shownTime >= 10) {
+				shownTime = 0;
 				show = false;
 			
 		}

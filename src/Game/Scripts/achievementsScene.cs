@@ -285,8 +285,8 @@ public class achievementsScene : MonoBehaviour {
 	void  OnGUI ()
 	{
 		
-		float radioX = Screen.width;
-		float radioY = Screen.height;
+		float sw = Screen.width;
+		float sh = Screen.height;
 		
 		//Background
 		GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),back);
@@ -330,18 +330,18 @@ public class achievementsScene : MonoBehaviour {
 		
 		GUI.skin.box.alignment = TextAnchor.MiddleCenter;
 		float tempy = 10;
-		float temph = radioY / 11.5f;//40
-		float tempx = radioX/6.26f;
-		float tempw = radioX/1.26f;
-		float tempkk = radioY/11.5f;
+		float temph = sh / 11.5f;//40
+		float tempx = sw/6.26f;
+		float tempw = sw/1.26f;
+		float rowHeight = sh/11.5f;
 			achNum=0;
 		
 			GUI.skin.box.normal.background=titleBg;
 			
 			GUI.DrawTexture(new Rect(5,
 			                          tempy,
-			                          radioX/6.61f,
-			                          tempkk),
+			                          sw/6.61f,
+			                          rowHeight),
 			                tickIcon[achNum]);
 			
 			
@@ -353,7 +353,7 @@ public class achievementsScene : MonoBehaviour {
 				tempx,//x
 				tempy,//y
 				tempw,//width
-				tempkk),
+				rowHeight),
 				achName[achNum]);
 		
 			achNum++;
@@ -363,8 +363,8 @@ public class achievementsScene : MonoBehaviour {
 		
 		GUI.DrawTexture(new Rect(5,
 			                          tempy,
-			                          radioX/6.61f,
-			                          tempkk)
+			                          sw/6.61f,
+			                          rowHeight)
 		                ,tickIcon[achNum]);
 		
 		
@@ -375,7 +375,7 @@ public class achievementsScene : MonoBehaviour {
 				tempx,//x
 				tempy,//y
 				tempw,//width
-				tempkk),
+				rowHeight),
 				achName[achNum]);
 		
 			achNum++;
@@ -383,8 +383,8 @@ public class achievementsScene : MonoBehaviour {
 		 tempy += temph;
 		GUI.DrawTexture(new Rect(5,
 			                          tempy,
-			                          radioX/6.61f,
-			                          tempkk)
+			                          sw/6.61f,
+			                          rowHeight)
 		                ,tickIcon[achNum]);
 		
 		
@@ -395,7 +395,7 @@ public class achievementsScene : MonoBehaviour {
 				tempx,//x
 				tempy,//y
 				tempw,//width
-				tempkk),
+				rowHeight),
 				achName[achNum]);
 		
 			achNum++;
@@ -403,8 +403,8 @@ public class achievementsScene : MonoBehaviour {
 		tempy += temph;
 		GUI.DrawTexture(new Rect(5,
 			                          tempy,
-			                          radioX/6.61f,
-			                          tempkk)
+			                          sw/6.61f,
+			                          rowHeight)
 		                ,tickIcon[achNum]);
 		
 		GUI.skin.box.normal.textColor=achStyle[achNum];
@@ -413,7 +413,7 @@ public class achievementsScene : MonoBehaviour {
 				tempx,//x
 				tempy,//y
 				tempw,//width
-				tempkk),
+				rowHeight),
 				achName[achNum]);
 		
 			achNum++;
@@ -422,8 +422,8 @@ public class achievementsScene : MonoBehaviour {
 		
 		GUI.DrawTexture(new Rect(5,
 			                          tempy,
-			                          radioX/6.61f,
-			                          tempkk)
+			                          sw/6.61f,
+			                          rowHeight)
 		                ,tickIcon[achNum]);
 		
 		
@@ -435,7 +435,7 @@ public class achievementsScene : MonoBehaviour {
 				tempx,//x
 				tempy,//y
 				tempw,//width
-				tempkk),
+				rowHeight),
 				achName[achNum]);
 		
 			achNum++;
@@ -444,8 +444,8 @@ public class achievementsScene : MonoBehaviour {
 		
 		GUI.DrawTexture(new Rect(5,
 			                          tempy,
-			                          radioX/6.61f,
-			                          tempkk)
+			                          sw/6.61f,
+			                          rowHeight)
 		                ,tickIcon[achNum]);
 		
 		
@@ -455,7 +455,7 @@ public class achievementsScene : MonoBehaviour {
 				tempx,//x
 				tempy,//y
 				tempw,//width
-				tempkk),
+				rowHeight),
 				achName[achNum]);
 		
 			achNum++;
@@ -464,8 +464,8 @@ public class achievementsScene : MonoBehaviour {
 		
 		GUI.DrawTexture(new Rect(5,
 			                          tempy,
-			                          radioX/6.61f,
-			                          tempkk)
+			                          sw/6.61f,
+			                          rowHeight)
 		                ,tickIcon[achNum]);
 		
 	
@@ -476,7 +476,7 @@ public class achievementsScene : MonoBehaviour {
 				tempx,//x
 				tempy,//y
 				tempw,//width
-				tempkk),
+				rowHeight),
 				achName[achNum]);
 		
 			achNum++;
@@ -485,8 +485,8 @@ public class achievementsScene : MonoBehaviour {
 		
 		GUI.DrawTexture(new Rect(5,
 			                          tempy,
-			                          radioX/6.61f,
-			                          tempkk)
+			                          sw/6.61f,
+			                          rowHeight)
 		                ,tickIcon[achNum]);
 		
 		
@@ -496,7 +496,7 @@ public class achievementsScene : MonoBehaviour {
 				tempx,//x
 				tempy,//y
 				tempw,//width
-				tempkk),
+				rowHeight),
 				achName[achNum]);
 		
 			achNum++;
@@ -505,8 +505,8 @@ public class achievementsScene : MonoBehaviour {
 		
 		GUI.DrawTexture(new Rect(5,
 			                          tempy,
-			                          radioX/6.61f,
-			                          tempkk)
+			                          sw/6.61f,
+			                          rowHeight)
 		                ,tickIcon[achNum]);
 		
 		
@@ -516,7 +516,7 @@ public class achievementsScene : MonoBehaviour {
 				tempx,//x
 				tempy,//y
 				tempw,//width
-				tempkk),
+				rowHeight),
 				achName[achNum]);
 		
 			achNum++;
@@ -526,8 +526,8 @@ public class achievementsScene : MonoBehaviour {
 
 		GUI.DrawTexture(new Rect(5,
 			                          tempy,
-			                          radioX/6.61f,
-			                          tempkk)
+			                          sw/6.61f,
+			                          rowHeight)
 		                ,tickIcon[achNum]);
 		
 		
@@ -537,7 +537,7 @@ public class achievementsScene : MonoBehaviour {
 				tempx,//x
 				tempy,//y
 				tempw,//width
-				tempkk),
+				rowHeight),
 				achName[achNum]);
 		
 			achNum++;
@@ -546,8 +546,8 @@ public class achievementsScene : MonoBehaviour {
 		
 		GUI.DrawTexture(new Rect(5,
 			                          tempy,
-			                          radioX/6.61f,
-			                          tempkk)
+			                          sw/6.61f,
+			                          rowHeight)
 		                ,tickIcon[achNum]);
 		
 		
@@ -557,7 +557,7 @@ public class achievementsScene : MonoBehaviour {
 				tempx,//x
 				tempy,//y
 				tempw,//width
-				tempkk),
+				rowHeight),
 				achName[achNum]);
 		
 			achNum++;
@@ -566,70 +566,8 @@ public class achievementsScene : MonoBehaviour {
 		
 		GUI.DrawTexture(new Rect(5,
 			                          tempy,
-			                          radioX/6.61f,
-			                          tempkk)
-		                ,tickIcon[achNum]);
-		
-		
-		
-	
-
-		GUI.skin.box.normal.textColor=achStyle[achNum];
-		GUI.Box (
-				new Rect (
-				tempx,//x
-				tempy,//y
-				tempw,//width
-				tempkk),
-				achName[achNum]);
-		
-			achNum++;
-		
-		tempy += temph;
-		
-		GUI.DrawTexture(new Rect(5,
-			                          tempy,
-			                          radioX/6.61f,
-			                          tempkk)
-		                ,tickIcon[achNum]);
-		
-		
-		
-		GUI.skin.box.normal.textColor=achStyle[achNum];
-		GUI.Box (
-				new Rect (
-				tempx,//x
-				tempy,//y
-				tempw,//width
-				tempkk),
-				achName[achNum]);
-		
-			achNum++;
-		
-		tempy += temph;
-		
-		GUI.DrawTexture(new Rect(5,
-			                          tempy,
-			                          radioX/6.61f,
-			                          tempkk)
-		                ,tickIcon[achNum]);
-		GUI.skin.box.normal.textColor=achStyle[achNum];
-			GUI.Box (
-				new Rect (
-				tempx,//x
-				tempy,//y
-				tempw,//width
-				tempkk),
-				achName[achNum]);
-		
-			achNum++;
-		
-		tempy += temph;
-		
-		GUI.DrawTexture(new Rect(5,
-			                          tempy,
-			                          radioX/6.61f,
-			                          tempkk)
+			                          sw/6.61f,
+			                          rowHeight)
 		                ,tickIcon[achNum]);
 		
 		
@@ -642,16 +580,17 @@ public class achievementsScene : MonoBehaviour {
 				tempx,//x
 				tempy,//y
 				tempw,//width
-				tempkk),
+				rowHeight),
 				achName[achNum]);
 		
 			achNum++;
 		
 		tempy += temph;
+		
 		GUI.DrawTexture(new Rect(5,
 			                          tempy,
-			                         radioX/6.61f,
-			                          tempkk)
+			                          sw/6.61f,
+			                          rowHeight)
 		                ,tickIcon[achNum]);
 		
 		
@@ -662,7 +601,68 @@ public class achievementsScene : MonoBehaviour {
 				tempx,//x
 				tempy,//y
 				tempw,//width
-				tempkk),
+				rowHeight),
+				achName[achNum]);
+		
+			achNum++;
+		
+		tempy += temph;
+		
+		GUI.DrawTexture(new Rect(5,
+			                          tempy,
+			                          sw/6.61f,
+			                          rowHeight)
+		                ,tickIcon[achNum]);
+		GUI.skin.box.normal.textColor=achStyle[achNum];
+			GUI.Box (
+				new Rect (
+				tempx,//x
+				tempy,//y
+				tempw,//width
+				rowHeight),
+				achName[achNum]);
+		
+			achNum++;
+		
+		tempy += temph;
+		
+		GUI.DrawTexture(new Rect(5,
+			                          tempy,
+			                          sw/6.61f,
+			                          rowHeight)
+		                ,tickIcon[achNum]);
+		
+		
+		
+	
+
+		GUI.skin.box.normal.textColor=achStyle[achNum];
+		GUI.Box (
+				new Rect (
+				tempx,//x
+				tempy,//y
+				tempw,//width
+				rowHeight),
+				achName[achNum]);
+		
+			achNum++;
+		
+		tempy += temph;
+		GUI.DrawTexture(new Rect(5,
+			                          tempy,
+			                         sw/6.61f,
+			                          rowHeight)
+		                ,tickIcon[achNum]);
+		
+		
+		
+		GUI.skin.box.normal.textColor=achStyle[achNum];
+		GUI.Box (
+				new Rect (
+				tempx,//x
+				tempy,//y
+				tempw,//width
+				rowHeight),
 				achName[achNum]);
 		
 		GUI.EndScrollView ();
