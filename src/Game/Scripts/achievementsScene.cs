@@ -60,8 +60,6 @@ public class achievementsScene : MonoBehaviour {
 		i++;
 		achName[i]= "Run 500 Meters";
 		
-		i=0;
-		
 		if(PlayerPrefs.HasKey("ach0"))
 		getAch();
 
@@ -278,8 +276,6 @@ public class achievementsScene : MonoBehaviour {
 		{tickIcon[i]=tickIcons[0];
 			achStyle[i]=achStyles[0];
 		}
-			
-		i=0;
 	}
 	
 	void  OnGUI ()

@@ -75,7 +75,7 @@ public class adsPopup : MonoBehaviour {
 				
 				string s = www.text;
 				
-				string[] lines = s.Split ("\n"[0]);
+				string[] lines = s.Split ('\n');
 				
 				if (lines.Length > 1) {
 					adStatus = bool.Parse (lines [0]);
